@@ -137,7 +137,7 @@ namespace lorranix
 
             this.bgwListenHttp = new System.ComponentModel.BackgroundWorker();
 
-            this.listView1 = new ListView();
+            this.listView1 = new System.Windows.Forms.ListView();
             this.statusStrip1.SuspendLayout();
 
             this.menuStrip1.SuspendLayout();
@@ -189,6 +189,7 @@ namespace lorranix
             this.tsslWorkSpace.Size = new System.Drawing.Size(80, 31);
 
             this.tsslWorkSpace.Text = "课程=";
+            this.tsslWorkSpace.DoubleClick += new System.EventHandler(this.tsslWorkSpace_DoubleClick);
 
 
             // 
@@ -1141,7 +1142,7 @@ namespace lorranix
 
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem1;
 
-        private ListView listView1;
+        private System.Windows.Forms.ListView listView1;
         private System.Windows.Forms.ToolStripMenuItem tsmiViewConfig;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem9;
         private System.Windows.Forms.ToolStripMenuItem tsmiExit;

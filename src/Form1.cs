@@ -18,6 +18,7 @@ namespace lorranix
             InitializeComponent();
 
             Args.initArgs(args);
+            Runtime.rno = Args.getRno();
 
             pnlSearch.Height = 0;
             tsslNewParent.Text = "打开其他MeTeL高职资源";
@@ -300,6 +301,15 @@ namespace lorranix
         private void tsmiReNewData_Click(object sender, EventArgs e)
         {
 
+        }
+
+        private void tsslWorkSpace_DoubleClick(object sender, EventArgs e)
+        {
+            if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
+            {
+                Runtime.WorkPath = folderBrowserDialog1.SelectedPath;
+                Console.WriteLine("工作目录=" + Runtime.WorkPath);
+            }
         }
     }
 }

@@ -14,8 +14,8 @@ namespace lorranix.Dao {
         /// 获取 Catcher API URL
         /// </summary>
         public static String getCatcherApiUrl() {
-            string apidevopment = Config.getValue("data.gaozhi.catcher.api.devopment");
-            string api = Config.getValue("data.gaozhi.catcher.api");
+            string apidevopment = Util.Config.getValue("data.gaozhi.catcher.api.devopment");
+            string api = Util.Config.getValue("data.gaozhi.catcher.api");
             string runMode = Args.getRunMode();
             if (runMode == "development") {
                 return apidevopment == "" ? api : apidevopment;
@@ -148,7 +148,26 @@ namespace lorranix.Dao {
         /// 修改一个课程的字段
         /// </summary>
         public static WebNoDataResult editCourseField(string rno, string field, string val) {
-            return new WebNoDataResult();
+            try {
+                string api = getCatcherApiUrl();
+                string url = api + "/course/edit";
+                WriteLine("POST " + url);
+
+                var body = new { rno, field, value = val, user = Runtime.user.user_id };
+
+                string jsonBody = JsonConvert.SerializeObject(body);
+                WriteLine("BODY " + jsonBody);
+
+                var data = WebDao.Post<WebNoDataResult>(url, jsonBody);
+                return data;
+            }
+            catch (Exception e) {
+                WriteLine("ERROR");
+                WriteLine(e.Message ?? "");
+                WriteLine("");
+            }
+
+            return null;
         }
 
     }

@@ -3,7 +3,6 @@ using lorranix.Model.User;
 using lorranix.Util;
 using Newtonsoft.Json;
 using static lorranix.Util.Console;
-using lorranix.Model.Constants;
 
 namespace lorranix.Dao {
     public class User {
@@ -17,10 +16,10 @@ namespace lorranix.Dao {
             try {
                 WriteLine("登录调用-Password");
 
-                string url = Config.getValue("login.password.url");
+                string url = Util.Config.getValue("login.password.url");
                 WriteLine("url=" + url);
                 
-                string client_id = Config.getValue("app.client_id");
+                string client_id = Util.Config.getValue("app.client_id");
                 WriteLine("client_id=" + client_id);
 
                 var body = new {
@@ -48,7 +47,7 @@ namespace lorranix.Dao {
             try {
                 WriteLine("登录调用-Token");
 
-                string url = Config.getValue("login.token.url");
+                string url = Util.Config.getValue("login.token.url");
                 WriteLine("url=" + url);
 
                 WriteLine("token=" + (string.IsNullOrEmpty(access_token) ? "" : "***"));

@@ -1,7 +1,5 @@
 using Guodao;
 using Guodao.Collections.Generic;
-using Guodao.Web;
-using Guodao.Web.Client;
 using lorranix.Model;
 using lorranix.Model.Dao;
 using lorranix.Views;
@@ -367,8 +365,8 @@ namespace lorranix.Menu
             frmMainRes dlg = new frmMainRes();
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                Dao.Data.editCourseField("", "mainres", dlg.type);
-                Dao.Data.editCourseField("", "mainrescount", string.Format("{0}", dlg.count));
+                Dao.Data.editCourseField(Runtime.rno, "mainres", dlg.type);
+                Dao.Data.editCourseField(Runtime.rno, "mainrescount", string.Format("{0}", dlg.count));
             }
         }
 
@@ -616,7 +614,7 @@ namespace lorranix.Menu
                 Model.Ixneren.Resource cRow = wlv.Items[k].Tag as Model.Ixneren.Resource;
                 var name = cRow.GetValue("filename", true)?.ToString();
                 var link = cRow.GetValue("source", true)?.ToString();
-                var hasPublished = (int)cRow.GetValue("haspublished", true);
+                var hasPublished = (int)cRow.GetValue("haspublished", false);
                 var b_published = hasPublished > 0;
                 if (!b_published && link.IsNotEmpty() && name.IsNotEmpty())
                 {
@@ -664,7 +662,7 @@ namespace lorranix.Menu
                         {
                             var dirPrefixChar = Path.DirectorySeparatorChar;
 
-                            string targetPath = string.Format("{0}{1}{2}{3}{4}{5}{6}", Runtime.WorkPath.TrimEnd(dirPrefixChar), dirPrefixChar, Config.Name, dirPrefixChar, Runtime.ParentId, dirPrefixChar, targetName);
+                            string targetPath = string.Format("{0}{1}{2}{3}{4}{5}{6}", Runtime.WorkPath.TrimEnd(dirPrefixChar), dirPrefixChar, Config.Name, dirPrefixChar, Runtime.rno, dirPrefixChar, targetName);
                             if (File.Exists(targetPath) == false)
                             {
                                 try

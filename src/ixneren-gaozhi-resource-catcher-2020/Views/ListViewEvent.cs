@@ -57,7 +57,7 @@ namespace lorranix.Views
             string fieldSrid = Runtime.workListView.Columns[Runtime.currentColumnIndex].Text.ToLower();
 
             //是不是固定不能修改的字段
-            if (Config.getValue("table.resource.field.fixed").Contains(fieldSrid))
+            if (Util.Config.getValue("table.resource.field.fixed").Contains(fieldSrid))
             {
                 return;
             }
@@ -95,10 +95,8 @@ namespace lorranix.Views
                 {
                     item = lvi.SubItems[i];
                     rect = new RECT();
-                    rect.top = i;
-                    rect.left = 0;
-
-                    int num = SendMessage(Runtime.workListView.Handle, 0x1038, lvi.Index, ref rect);
+                    rect.left = item.Bounds.Left;
+                    rect.right = item.Bounds.Right;
 
                     // 如果 PT.X 小于列左侧的位置，则点击的是第一列；如果 PT.X 在 RECT.left 和 RECT.right 之间，则找到了点击的 Item
                     if (pt.X < rect.left)
@@ -311,7 +309,7 @@ namespace lorranix.Views
             Runtime.workListView.Clear();
 
             List<string> cols =
-                Config.getValue("table.resource.field.list").Split(new char[] { ',' }).ToList();
+                Util.Config.getValue("table.resource.field.list").Split(new char[] { ',' }).ToList();
 
             Runtime.workListView.Columns.Add("_status", 80);
 
@@ -368,7 +366,7 @@ namespace lorranix.Views
 
                 string fieldName = Runtime.workListView.Columns[Runtime.currentColumnIndex].Text;
 
-                if (Config.getValue("table.resource.field.fixed").Contains(fieldName.ToLower()))
+                if (Util.Config.getValue("table.resource.field.fixed").Contains(fieldName.ToLower()))
                 {
                     Util.Console.WriteLine("不允许修改的字段 " + fieldName);
                     return;

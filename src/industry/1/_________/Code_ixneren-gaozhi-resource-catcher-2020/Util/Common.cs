@@ -1,3 +1,4 @@
+using Guodao;
 using Guodao.IO;
 using System;
 using System.Collections.Generic;

@@ -18,9 +18,9 @@ namespace lorranix.Util
                     if (gaozhiRnoPatternString != "")
                     {
                         Regex gaozhiRnoPattern = new Regex(gaozhiRnoPatternString, RegexOptions.IgnoreCase);
-                        if (GaozhiRnoPattern.IsMatch(rawUrl))
+                        if (gaozhiRnoPattern.IsMatch(rawUrl))
                         {
-                            var rno = GaozhiRnoPattern.Match(rawUrl).Groups["rno"].Value;
+                            var rno = gaozhiRnoPattern.Match(rawUrl).Groups["rno"].Value;
 
                             Console.WriteLine("RNO " + rno);
 

@@ -25,6 +25,7 @@ namespace ResCatcher.Tests
         static Process server;
         public static Form1 Window;
         public static ListView List;
+        public static string StartRno, StartWorkSpace;
 
         public App()
         {
@@ -43,6 +44,8 @@ namespace ResCatcher.Tests
             Window = WaitForm<Form1>();
             List = Field<ListView>(Window, "listView1");
             Until(() => Get(() => Label("tsslTotalResourcesCount").StartsWith("总计")));
+            StartRno = Runtime.rno;
+            StartWorkSpace = Get(() => Label("tsslWorkSpace"));
         }
 
         public void Dispose()
@@ -128,13 +131,26 @@ namespace ResCatcher.Tests
             Until(() => (box = FindForm(f => f.GetType().Name == "MessageBoxForm")) != null);
             string text = (string)box.Invoke((Func<string>)(() =>
             {
-                var button = Field<Button[]>(box, "buttons").First(b => b != null && b.DialogResult == click);
+                var button = Field<Button[]>(box, "buttons").First(b => b != null && b.Text.Replace("&", "") == click.ToString());
                 var t = Field<string>(box, "msgbox_text");
                 button.PerformClick();
                 return t;
             }));
             Until(() => done.IsSet);
             return text;
+        }
+
+        // A job that ends by opening a file or folder with Process.Start: Debian's Mono 6.8 refuses every
+        // such shell open (mono/mono#17204, fixed only in later Mono), so that refusal alone is let through.
+        public static void OpenFile(Action job)
+        {
+            try
+            {
+                Do(job);
+            }
+            catch (System.ComponentModel.Win32Exception e) when (e.StackTrace.Contains("StartWithShellExecuteEx"))
+            {
+            }
         }
 
         // Opens course rno with these rows saved on the server first (重新打开数据).
@@ -176,16 +192,30 @@ namespace ResCatcher.Tests
             XClick(p, mods, button, repeat);
         }
 
+        // Clicks the first row's cell, then ctrl-clicks the others: those rows selected, that column clicked.
+        public static void Select(string field, params int[] rows)
+        {
+            Click(rows[0], field);
+            foreach (var row in rows.Skip(1))
+                Click(row, field, "ctrl");
+        }
+
         public static void XClick(System.Drawing.Point p, string mods = "", int button = 1, int repeat = 1)
         {
-            var args = $"mousemove {p.X} {p.Y} " + (mods != "" ? $"keydown {mods} " : "")
-                + $"click --repeat {repeat} {button}" + (mods != "" ? $" keyup {mods}" : "");
-            using (var x = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }))
-            {
-                x.WaitForExit();
-            }
+            Xdotool($"mousemove {p.X} {p.Y} " + (mods != "" ? $"keydown {mods} " : "")
+                + $"click --repeat {repeat} {button}" + (mods != "" ? $" keyup {mods}" : ""));
             Thread.Sleep(400);
             Do(() => Application.DoEvents());
+        }
+
+        public static string Xdotool(string args)
+        {
+            using (var x = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                var output = x.StandardOutput.ReadToEnd();
+                x.WaitForExit();
+                return output;
+            }
         }
 
         // The custom context menu item at this path of texts, e.g. "清理字符", "去结尾符号".

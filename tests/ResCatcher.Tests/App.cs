@@ -148,7 +148,7 @@ namespace ResCatcher.Tests
             {
                 Do(job);
             }
-            catch (System.ComponentModel.Win32Exception e) when (e.StackTrace.Contains("StartWithShellExecuteEx"))
+            catch (Exception e) when ((e.InnerException ?? e) is System.ComponentModel.Win32Exception)
             {
             }
         }
@@ -204,7 +204,7 @@ namespace ResCatcher.Tests
         {
             Xdotool($"mousemove {p.X} {p.Y} " + (mods != "" ? $"keydown {mods} " : "")
                 + $"click --repeat {repeat} {button}" + (mods != "" ? $" keyup {mods}" : ""));
-            Thread.Sleep(400);
+            Thread.Sleep(SystemInformation.DoubleClickTime + 100); // the next click is no double click
             Do(() => Application.DoEvents());
         }
 

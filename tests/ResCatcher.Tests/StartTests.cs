@@ -66,21 +66,54 @@ namespace ResCatcher.Tests
             Assert.Equal("u-metel", Runtime.user.user_id);
         }
 
-        [Fact]
-        public void CancellingSignInEndsTheProgramWith410()
+        // A second copy of the program, its listener on another port, driven through the X server.
+        static Process StartCopy(out string window)
         {
-            // a second copy of the program, its listener on another port
-            var dir = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "rescatcher-410")).FullName;
+            var dir = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "rescatcher-copy")).FullName;
             foreach (var f in System.IO.Directory.GetFiles(Dir).Where(f => f.EndsWith(".dll") || f.EndsWith("ResCatcher.exe") || f.EndsWith(".txt")))
                 System.IO.File.Copy(f, System.IO.Path.Combine(dir, System.IO.Path.GetFileName(f)), true);
             System.IO.File.WriteAllText(dir + "/config.txt", System.IO.File.ReadAllText(Dir + "/config.txt").Replace("http.port=18088", "http.port=18090"));
+            Process app = null;
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => { if (!app.HasExited) app.Kill(); };
+            window = NewWindow(() => app = Process.Start(new ProcessStartInfo("mono", "ResCatcher.exe course-z") { WorkingDirectory = dir, UseShellExecute = false }));
+            return app;
+        }
+
+        // The window that this action makes appear.
+        static string NewWindow(Action action)
+        {
             var before = Xdotool("search --onlyvisible --name MeTeL").Split('\n');
-            var app = Process.Start(new ProcessStartInfo("mono", "ResCatcher.exe rno=course-z") { WorkingDirectory = dir, UseShellExecute = false });
-            string login = null;
-            Until(() => (login = Xdotool("search --onlyvisible --name MeTeL").Split('\n').Except(before).FirstOrDefault()) != null);
-            Xdotool("key --window " + login + " Escape");
+            action();
+            string window = null;
+            Until(() => (window = Xdotool("search --onlyvisible --name MeTeL").Split('\n').Except(before).FirstOrDefault()) != null);
+            return window;
+        }
+
+        [Fact]
+        public void CancellingSignInEndsTheProgramWith410()
+        {
+            using (var app = StartCopy(out var login))
+            {
+                Xdotool("key --window " + login + " Escape");
+                Assert.True(app.WaitForExit(15000));
+                Assert.Equal(410 % 256, app.ExitCode); // the exit status keeps the low 8 bits
+            }
+        }
+
+        [Fact]
+        public void ExitEndsTheProgram()
+        {
+            var app = StartCopy(out var login);
+            Xdotool($"type --window {login} {App.User}");
+            Xdotool($"key --window {login} Tab");
+            Xdotool($"type --window {login} {Password}");
+            var main = NewWindow(() => Xdotool($"key --window {login} Return"));
+            Until(() => ServerOut.Contains("/resource/list?rno=course-z"));
+            var at = Xdotool("getwindowgeometry " + main).Split('\n')[1].Split(':')[1].Split('(')[0].Split(',').Select(int.Parse).ToArray();
+            XClick(new System.Drawing.Point(at[0] + 23, at[1] + 12)); // 主菜单
+            XClick(new System.Drawing.Point(at[0] + 63, at[1] + 69)); // 退出
             Assert.True(app.WaitForExit(15000));
-            Assert.Equal(410 % 256, app.ExitCode); // the exit status keeps the low 8 bits
+            Assert.Equal(0, app.ExitCode);
         }
 
         [Fact]

@@ -83,6 +83,20 @@ namespace ResCatcher.Tests
         }
 
         [Fact]
+        public void AnEditTheServerRefusesIsMarked()
+        {
+            Open("course-ewr", Row("a"));
+            Click(0, "lessonnumber");
+            Dialog<frmEditWhole>(() => Item("tsmiEditWhole").PerformClick(), f =>
+            {
+                Field<TextBox>(f, "textBox1").Text = "第一课";
+                Field<Button>(f, "btnOK").PerformClick();
+            });
+            Assert.Equal("错|0", Cell(0, "_status") + "|" + Cell(0, "lessonnumber"));
+            Assert.Equal(0, Server("course-ewr", "a").lessonnumber);
+        }
+
+        [Fact]
         public void EditWholeRefusesAFixedField()
         {
             Open("course-ewf", Row("a"));

@@ -92,12 +92,10 @@ namespace ResCatcher.Tests
         [Fact]
         public void CancellingSignInEndsTheProgramWith410()
         {
-            using (var app = StartCopy(out var login))
-            {
-                Xdotool("key --window " + login + " Escape");
-                Assert.True(app.WaitForExit(15000));
-                Assert.Equal(410 % 256, app.ExitCode); // the exit status keeps the low 8 bits
-            }
+            var app = StartCopy(out var login);
+            Xdotool("key --window " + login + " Escape");
+            Assert.True(app.WaitForExit(15000));
+            Assert.Equal(410 % 256, app.ExitCode); // the exit status keeps the low 8 bits
         }
 
         [Fact]

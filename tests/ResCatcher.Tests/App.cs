@@ -29,7 +29,8 @@ namespace ResCatcher.Tests
 
         public App()
         {
-            server = Process.Start(new ProcessStartInfo("mono", $"CatcherServer.exe 18089 {User} {Password}")
+            var port = new Uri(lorranix.Util.Config.getValue("data.gaozhi.catcher.api")).Port;
+            server = Process.Start(new ProcessStartInfo("mono", $"CatcherServer.exe {port} {User} {Password}")
                 { WorkingDirectory = Dir, UseShellExecute = false, RedirectStandardOutput = true });
             server.OutputDataReceived += (s, e) => { lock (serverOut) serverOut.AppendLine(e.Data); };
             server.BeginOutputReadLine();

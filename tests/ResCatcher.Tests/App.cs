@@ -169,9 +169,11 @@ namespace ResCatcher.Tests
             });
         }
 
-        public static Resource Row(string title, string source = "", string filename = "", string doctype = "")
+        public static Resource Row(string title, string source = "", string filename = "", string doctype = "",
+            string resourceno = "", int lessonnumber = 0, int haspublished = 0)
         {
-            return new Resource { title = title, source = source, filename = filename, doctype = doctype };
+            return new Resource { title = title, source = source, filename = filename, doctype = doctype,
+                resourceno = resourceno, lessonnumber = lessonnumber, haspublished = haspublished };
         }
 
         public static Resource Server(string rno, string title)

@@ -16,15 +16,10 @@ namespace ResCatcher.Tests
     {
         static void Run(params string[] path) => Do(() => Menu(path).PerformClick());
 
-        static Resource Res(string title, string filename = "", string doctype = "", string resourceno = "", int lessonnumber = 0, int haspublished = 0, string source = "")
-        {
-            return new Resource { title = title, filename = filename, doctype = doctype, resourceno = resourceno, lessonnumber = lessonnumber, haspublished = haspublished, source = source };
-        }
-
         [Fact]
         public void CleanCharactersOfTheColumn()
         {
-            Open("course-clean", Res("讲义，第一章；。", "a.mp4"));
+            Open("course-clean", Row("讲义，第一章；。", filename: "a.mp4"));
             Click(0, "title");
             Run("清理字符", "中文变英文");
             Assert.NotNull(Server("course-clean", "讲义,第一章;."));
@@ -38,7 +33,7 @@ namespace ResCatcher.Tests
         [Fact]
         public void TitleMovesBetweenTheThreeLevels()
         {
-            Open("course-level", Res("T"));
+            Open("course-level", Row("T"));
             Click(0, "title");
             string Levels()
             {
@@ -62,7 +57,7 @@ namespace ResCatcher.Tests
         [Fact]
         public void DocTypeIsSetToTheChosenCode()
         {
-            Open("course-doc", Res("a"), Res("b"));
+            Open("course-doc", Row("a"), Row("b"));
             Select("title", 0, 1);
             Run("修改文献类型", "课节内容常用类", "VI 教学视频(长)");
             Assert.All(lorranix.Dao.Data.getResources("course-doc"), r => Assert.Equal("VI", r.doctype));
@@ -71,7 +66,7 @@ namespace ResCatcher.Tests
         [Fact]
         public void GenerateFileNamesWithTheGivenExtension()
         {
-            Open("course-name", Res("a"), Res("b"));
+            Open("course-name", Row("a"), Row("b"));
             Select("title", 0, 1);
             Dialog<frmFileType>(() => Menu("生成文件名").PerformClick(), f =>
             {
@@ -87,7 +82,7 @@ namespace ResCatcher.Tests
         {
             var src = Path.Combine(Path.GetTempPath(), "rescatcher-src.mp4");
             File.WriteAllText(src, "video");
-            Open("course-mi", Res("a", "第1讲.mp4", source: src), Res("b", "b.mp4", source: "http://example.test/b.mp4"));
+            Open("course-mi", Row("a", filename: "第1讲.mp4", source: src), Row("b", filename: "b.mp4", source: "http://example.test/b.mp4"));
             Assert.Equal("请先设置工作目录", Message(() => Menu("重命名本地文件").PerformClick()));
 
             // the work folder, chosen in the folder dialog from a double click on the status label
@@ -129,8 +124,8 @@ namespace ResCatcher.Tests
             }, null);
             try
             {
-                Open("course-type", Res("pdf", "讲义.doc", source: "http://example.test/docs/a.PDF"),
-                    Res("page", source: "http://localhost:18091/page"), Res("dead", source: "http://localhost:18087/none"));
+                Open("course-type", Row("pdf", filename: "讲义.doc", source: "http://example.test/docs/a.PDF"),
+                    Row("page", source: "http://localhost:18091/page"), Row("dead", source: "http://localhost:18087/none"));
                 Select("title", 0, 1, 2);
                 Run("生成文件类型");
                 var pdf = Server("course-type", "pdf");
@@ -148,7 +143,7 @@ namespace ResCatcher.Tests
         [Fact]
         public void NumberingRulesAndTheFieldsTheyRefuse()
         {
-            Open("course-no", Res("1.2 绪论", resourceno: "R-7"), Res("第三章 2-1 实验"), Res("无编号", lessonnumber: 5));
+            Open("course-no", Row("1.2 绪论", resourceno: "R-7"), Row("第三章 2-1 实验"), Row("无编号", lessonnumber: 5));
             string Column(string field) => string.Join(",", lorranix.Dao.Data.getResources("course-no").Select(r => r.GetValue(field)));
             Select("resourceno", 0, 1, 2);
             Run("自动编号", "字段内自动编号");
@@ -199,11 +194,11 @@ namespace ResCatcher.Tests
         [Fact]
         public void DownloadPageListsTheUnpublishedRowsWithNameAndSource()
         {
-            Open("course-dl0", Res("x"));
+            Open("course-dl0", Row("x"));
             Assert.Equal("没有能下载的记录行(有filename, source字段内容, haspublished=false)", Message(() => Menu("生成下载列表页面").PerformClick()));
 
-            Open("course-dl", Res("a", "a&b.pdf", source: "http://example.test/a.pdf?x=1&y=2"), Res("b", source: "http://example.test/b.pdf"),
-                Res("c", "c.pdf", haspublished: 1, source: "http://example.test/c.pdf"));
+            Open("course-dl", Row("a", filename: "a&b.pdf", source: "http://example.test/a.pdf?x=1&y=2"), Row("b", source: "http://example.test/b.pdf"),
+                Row("c", filename: "c.pdf", haspublished: 1, source: "http://example.test/c.pdf"));
             OpenFile(() => Menu("生成下载列表页面").PerformClick());
             Assert.Equal("<div><a href='http://example.test/a.pdf?x=1&amp;y=2'>a&amp;b.pdf</a></div>\r\n", File.ReadAllText(Path.Combine(Dir, "temp.html")));
         }
@@ -213,7 +208,7 @@ namespace ResCatcher.Tests
         [Fact]
         public void NameStandardPairsTwoRowsDirectly()
         {
-            Open("course-ns2", Res("第1讲", "v1.mp4", "VI"), Res("第1讲", "v1.txt", "SU"));
+            Open("course-ns2", Row("第1讲", filename: "v1.mp4", doctype: "VI"), Row("第1讲", filename: "v1.txt", doctype: "SU"));
             Select("title", 0, 1);
             Run("规整名称MP4--SRT");
             var rows = Rows("course-ns2");
@@ -224,7 +219,7 @@ namespace ResCatcher.Tests
         [Fact]
         public void NameStandardNamesTheThirdRowsLanguage()
         {
-            Open("course-ns3", Res("第2讲", "v2.mp4", "VI"), Res("第2讲", "v2.txt", "SU"), Res("第2讲", "v2c.txt", "SU"));
+            Open("course-ns3", Row("第2讲", filename: "v2.mp4", doctype: "VI"), Row("第2讲", filename: "v2.txt", doctype: "SU"), Row("第2讲", filename: "v2c.txt", doctype: "SU"));
             Select("title", 0, 1, 2);
             Dialog<FrmOtherName>(() => Menu("规整名称MP4--SRT").PerformClick(), f =>
             {
@@ -237,7 +232,7 @@ namespace ResCatcher.Tests
         [Fact]
         public void NameStandardGroupsMoreRowsAndColoursTheSelectedGroup()
         {
-            Open("course-ns4", Res("A", "a.mp4", "VI"), Res("A", "a.srt", "SU"), Res("B", "b.mp4", "VI"), Res("B", "b.srt", "SU"));
+            Open("course-ns4", Row("A", filename: "a.mp4", doctype: "VI"), Row("A", filename: "a.srt", doctype: "SU"), Row("B", filename: "b.mp4", doctype: "VI"), Row("B", filename: "b.srt", doctype: "SU"));
             Select("title", 0, 1, 2, 3);
             Dialog<frmNameStandard>(() => Menu("规整名称MP4--SRT").PerformClick(), f =>
             {
@@ -252,8 +247,8 @@ namespace ResCatcher.Tests
         [Fact]
         public void NameStandardRefusesRowsThatDontFit()
         {
-            Open("course-nse", Res("X", "x.mp4", "VI"), Res("X", "x.txt", "PI"), Res("Y", "y.mp4", "VI"), Res("Y", "y2.mp4", "VI"),
-                Res("Z", "z.srt", "SU"), Res("Z", "z.txt", "SU"), Res("", "w.mp4", "VI"), Res("", "w.srt", "SU"));
+            Open("course-nse", Row("X", filename: "x.mp4", doctype: "VI"), Row("X", filename: "x.txt", doctype: "PI"), Row("Y", filename: "y.mp4", doctype: "VI"), Row("Y", filename: "y2.mp4", doctype: "VI"),
+                Row("Z", filename: "z.srt", doctype: "SU"), Row("Z", filename: "z.txt", doctype: "SU"), Row("", filename: "w.mp4", doctype: "VI"), Row("", filename: "w.srt", doctype: "SU"));
             string Refusal(int a, int b)
             {
                 Select("title", a, b);

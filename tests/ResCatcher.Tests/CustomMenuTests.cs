@@ -113,26 +113,40 @@ namespace ResCatcher.Tests
         [Fact]
         public void GenerateFileTypesFromTheLinkOrInTheBackgroundFromThePage()
         {
+            // a web server that types /x as nothing known and every other page as pdf, once 测 is shown
+            var shown = new System.Threading.ManualResetEventSlim();
             var page = new System.Net.HttpListener();
             page.Prefixes.Add("http://localhost:18091/");
             page.Start();
-            page.BeginGetContext(ar =>
+            new System.Threading.Thread(() =>
             {
-                var context = page.EndGetContext(ar);
-                context.Response.ContentType = "text/html; charset=utf-8";
-                context.Response.Close();
-            }, null);
+                try
+                {
+                    while (true)
+                    {
+                        var context = page.GetContext();
+                        shown.Wait(15000);
+                        context.Response.ContentType = context.Request.Url.AbsolutePath == "/x" ? "application/octet-stream" : "application/pdf";
+                        context.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
             try
             {
                 Open("course-type", Row("pdf", filename: "讲义.doc", source: "http://example.test/docs/a.PDF"),
-                    Row("page", source: "http://localhost:18091/page"), Row("dead", source: "http://localhost:18087/none"));
-                Select("title", 0, 1, 2);
+                    Row("p1", source: "http://localhost:18091/p1"), Row("p2", source: "http://localhost:18091/p2"),
+                    Row("p3", filename: "第3讲", source: "http://localhost:18091/p3"), Row("x", source: "http://localhost:18091/x"));
+                Select("title", 0, 1, 2, 3, 4);
                 Run("生成文件类型");
                 var pdf = Server("course-type", "pdf");
                 Assert.Equal("pdf|讲义.pdf", pdf.filetype + "|" + pdf.filename);
-                Assert.Equal("测", Get(() => ((Resource)List.Items[2].Tag)._status) == "测" ? "测" : Cell(2, "_status"));
-                Until(() => Server("course-type", "page").filename.EndsWith(".html"));
-                Until(() => Get(() => ((Resource)List.Items[2].Tag)._status) == "无");
+                Assert.Equal("测", Cell(4, "_status"));
+                shown.Set();
+                Until(() => Cell(4, "_status") == "无");
+                Assert.All(new[] { "p1", "p2", "p3" }, t => Assert.Equal("pdf", Server("course-type", t).filetype));
+                Assert.Matches(@"^\d{12}\d+[0-9a-f]{2}1\.pdf$", Server("course-type", "p1").filename);
+                Assert.Equal("第3讲.pdf", Server("course-type", "p3").filename);
             }
             finally
             {
@@ -182,13 +196,19 @@ namespace ResCatcher.Tests
         public void MainResourceEditsTheCourseOnTheServer()
         {
             Open("course-main");
-            Dialog<frmMainRes>(() => Menu("主干资源").PerformClick(), f =>
+            var done = Start(() => Menu("主干资源").PerformClick());
+            var f = WaitForm<frmMainRes>();
+            var count = Field<NumericUpDown>(f, "nudCount");
+            var p = (System.Drawing.Point)f.Invoke((Func<System.Drawing.Point>)(() =>
             {
                 Field<ComboBox>(f, "cbType").Text = "VI";
-                Field<NumericUpDown>(f, "nudCount").Value = 12;
-                Field<Button>(f, "btnOK").PerformClick();
-            });
-            Until(() => ServerOut.Contains("COURSE course-main {\"mainres\":\"VI\",\"mainrescount\":\"12\"}"));
+                return count.PointToScreen(new System.Drawing.Point(20, count.Height / 2));
+            }));
+            XClick(p, repeat: 2);
+            Xdotool("type 5");
+            Xdotool("key Return");
+            Until(() => done.IsSet);
+            Until(() => ServerOut.Contains("COURSE course-main {\"mainres\":\"VI\",\"mainrescount\":\"5\"}"));
         }
 
         [Fact]

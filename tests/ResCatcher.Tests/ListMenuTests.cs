@@ -18,23 +18,23 @@ namespace ResCatcher.Tests
         [Fact]
         public void CopyAndPasteACellThroughTheServerButNotIntoAFixedField()
         {
-            Open("course-cp", Row("first"), Row("second"));
+            Open("course-cp", Row("第二章 方法"), Row("second"));
             Click(0, "title");
             Do(() => Item("tsmiCmCopy").PerformClick());
-            Assert.Equal("first", Get(() => Clipboard.GetText()));
+            Assert.Equal("第二章 方法", Get(() => Clipboard.GetText()));
             Click(1, "author");
             Do(() => Item("tsmiPaste").PerformClick());
-            Assert.Equal("first", Cell(1, "author"));
-            Assert.Equal("first", Server("course-cp", "second").author);
+            Assert.Equal("第二章 方法", Cell(1, "author"));
+            Assert.Equal("第二章 方法", Server("course-cp", "second").author);
 
             Do(() => Clipboard.SetText("middle"));
             Click(0, "author", button: 2);
-            Assert.Equal("middle", Server("course-cp", "first").author);
+            Assert.Equal("middle", Server("course-cp", "第二章 方法").author);
 
             Click(0, "rno");
             Do(() => Item("tsmiPaste").PerformClick());
             Assert.Equal("course-cp", Cell(0, "rno"));
-            Assert.Equal("course-cp", Server("course-cp", "first").rno);
+            Assert.Equal("course-cp", Server("course-cp", "第二章 方法").rno);
         }
 
         [Fact]

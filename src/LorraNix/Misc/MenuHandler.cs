@@ -320,6 +320,7 @@ namespace lorranix.Menu
                     guessFileType_WebQueue.Enqueue(cRow);
 
                     cRow.changeStatus("测");
+                    Refresh(cur);
                 }
             }
 
@@ -338,7 +339,7 @@ namespace lorranix.Menu
                         var webed_type = Util.FileType.GuessFileTypeFromWeb(source, Runtime.Cookie, Runtime.UserAgent);
                         if (webed_type.IsNotEmpty())
                         {
-                            res.SetValue("filetype", webed_type);
+                            changeResourceField(res, "filetype", webed_type);
                             string filename = res.GetValue("filename", true)?.ToString();
                             if (filename.IsEmpty())
                                 filename = GenName(Runtime.sn, ++i, webed_type);
@@ -349,6 +350,7 @@ namespace lorranix.Menu
                         else
                         {
                             res.changeStatus("无");
+                            listView.Invoke((Action)(() => { foreach (ListViewItem lvi in listView.Items) if (lvi.Tag == res) Refresh(lvi); }));
                         }
                     }
                 }));

@@ -67,7 +67,7 @@ namespace lorranix.Views
             IDataObject iData = Clipboard.GetDataObject();
             if (iData.GetDataPresent(DataFormats.StringFormat))
             {
-                clipText = iData.GetData(DataFormats.StringFormat).ToString();
+                clipText = iData.GetData(DataFormats.UnicodeText).ToString();
             }
 
             Resource resource = Runtime.currentLvi.Tag as Resource;

@@ -17,7 +17,7 @@ namespace lorranix.Views
         private void btnOK_Click(object sender, EventArgs e)
         {
             type = cbType.Text.Trim();
-            count = (int)nudCount.Value;
+            int.TryParse(nudCount.Text.Trim(), out count);
             DialogResult = DialogResult.OK;
         }
     }

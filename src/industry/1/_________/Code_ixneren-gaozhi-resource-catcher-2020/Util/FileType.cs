@@ -97,7 +97,7 @@ namespace lorranix.Util
                     request.CookieContainer.Add(cc);
                 }
 
-                var response = request.GetResponse() as HttpWebResponse;
+                using (var response = request.GetResponse() as HttpWebResponse)
                 if (response != null && response.StatusCode == HttpStatusCode.OK)
                 {
                     var mime = response.ContentType;

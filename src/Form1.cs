@@ -92,7 +92,7 @@ namespace lorranix
                     using (var writer = new System.IO.StreamWriter(context.Response.OutputStream))
                     {
                         writer.WriteLine(@"<html><head><meta http-equiv=""Content-Type"" content=""text/html; charset=utf-8""/><title></title></head><body>");
-                        writer.WriteLine(@"<div>Program ({url}) is RUNNING, Please Close Me.</div>");
+                        writer.WriteLine($@"<div>Program ({context.Request.Url.GetLeftPart(UriPartial.Authority)}) is RUNNING, Please Close Me.</div>");
                         writer.WriteLine(@"<script type=""text/javascript"">setTimeout(function(){window.close();},1);</script>");
                         writer.WriteLine(@"</body></html>");
                     }
@@ -289,7 +289,7 @@ namespace lorranix
 
         private void tsmiDebugStop_Click(object sender, EventArgs e)
         {
-            Debugger.WriteStatus("open");
+            Debugger.WriteStatus("close");
         }
 
         private void 打开目录ToolStripMenuItem_Click(object sender, EventArgs e)

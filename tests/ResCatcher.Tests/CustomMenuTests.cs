@@ -40,6 +40,8 @@ namespace ResCatcher.Tests
                 var r = lorranix.Dao.Data.getResources("course-level").Single();
                 return r.title + "|" + r.sectitle + "|" + r.paratitle;
             }
+            Run("标题转换", "三级升二级");
+            Assert.Equal("T||", Levels());
             Run("标题转换", "一级降二级");
             Assert.Equal("|T|", Levels());
             Run("标题转换", "二级降三级");
@@ -132,6 +134,9 @@ namespace ResCatcher.Tests
                 }
                 catch (Exception) { }
             }) { IsBackground = true }.Start();
+            GC.Collect(); // no earlier dialog is finalized while the check below is on
+            GC.WaitForPendingFinalizers();
+            Control.CheckForIllegalCrossThreadCalls = true; // as under a debugger: a control touched off its UI thread throws
             try
             {
                 Open("course-type", Row("pdf", filename: "讲义.doc", source: "http://example.test/docs/a.PDF"),
@@ -151,17 +156,18 @@ namespace ResCatcher.Tests
             finally
             {
                 page.Close();
+                Control.CheckForIllegalCrossThreadCalls = false;
             }
         }
 
         [Fact]
         public void NumberingRulesAndTheFieldsTheyRefuse()
         {
-            Open("course-no", Row("1.2 绪论", resourceno: "R-7"), Row("第三章 2-1 实验"), Row("无编号", lessonnumber: 5));
+            Open("course-no", Row("1.2 绪论", resourceno: "R7-7"), Row("第三章 2-1 实验"), Row("无编号", lessonnumber: 5));
             string Column(string field) => string.Join(",", lorranix.Dao.Data.getResources("course-no").Select(r => r.GetValue(field)));
             Select("resourceno", 0, 1, 2);
             Run("自动编号", "字段内自动编号");
-            Assert.Equal("R-7,R-8,R-9", Column("resourceno"));
+            Assert.Equal("R7-7,R7-8,R7-9", Column("resourceno"));
 
             Click(0, "lessonnumber");
             Run("自动编号", "根据title智能编号");
@@ -252,7 +258,7 @@ namespace ResCatcher.Tests
         [Fact]
         public void NameStandardGroupsMoreRowsAndColoursTheSelectedGroup()
         {
-            Open("course-ns4", Row("A", filename: "a.mp4", doctype: "VI"), Row("A", filename: "a.srt", doctype: "SU"), Row("B", filename: "b.mp4", doctype: "VI"), Row("B", filename: "b.srt", doctype: "SU"));
+            Open("course-ns4", Row("A", filename: "a.mp4", doctype: "VI"), Row("A", filename: "a.srt", doctype: "SU"), Row("B", filename: "b.MP4", doctype: "VI"), Row("B", filename: "b.SRT", doctype: "SU"));
             Select("title", 0, 1, 2, 3);
             Dialog<frmNameStandard>(() => Menu("规整名称MP4--SRT").PerformClick(), f =>
             {
@@ -261,7 +267,7 @@ namespace ResCatcher.Tests
                 Assert.Equal(new[] { false, false, true, true }, List.Items.Cast<ListViewItem>().Select(i => i.BackColor == System.Drawing.Color.LightPink));
                 Field<Button>(f, "btnOK").PerformClick();
             });
-            Assert.Equal("a.mp4|1,a.mp4.eng.srt|0,b.mp4|1,b.mp4.eng.srt|0", string.Join(",", Rows("course-ns4").Select(r => r.filename + "|" + r.subtitle)));
+            Assert.Equal("a.mp4|1,a.mp4.eng.srt|0,b.MP4|1,b.MP4.eng.srt|0", string.Join(",", Rows("course-ns4").Select(r => r.filename + "|" + r.subtitle)));
         }
 
         [Fact]

@@ -71,7 +71,12 @@ namespace ResCatcher.Tests
 
             Drop(new DataObject(DataFormats.StringFormat, "http://example.test/c.doc"));
             Assert.Equal("|http://example.test/c.doc|http://example.test/c.doc", new[] { Rows().Last() }.Select(r => r.title + "|" + r.source + "|" + r.refpage).Single());
-            Assert.Equal(3, lorranix.Dao.Data.getResources("course-web").Count);
+
+            data = new DataObject();
+            data.SetData(DataFormats.Html, "Version:0.9\r\nSourceURL:http://example.test/p2.html\r\n<html lang=\"zh\"><body><a href=\"http://example.test/d.pdf\">第四章</a></body></html>");
+            Drop(data);
+            Assert.Equal("第四章|http://example.test/d.pdf|http://example.test/p2.html", new[] { Rows().Last() }.Select(r => r.title + "|" + r.source + "|" + r.refpage).Single());
+            Assert.Equal(4, lorranix.Dao.Data.getResources("course-web").Count);
         }
     }
 }

@@ -19,6 +19,10 @@ namespace ResCatcher.Tests
         public void CopyAndPasteACellThroughTheServerButNotIntoAFixedField()
         {
             Open("course-cp", Row("第二章 方法"), Row("second"));
+            // no cell clicked: a click on the list's empty area, then 粘贴
+            XClick(Get(() => List.PointToScreen(new System.Drawing.Point(List.Width / 2, List.Height / 2))));
+            Do(() => Item("tsmiPaste").PerformClick());
+            Assert.Null(Server("course-cp", "second").author);
             Click(0, "title");
             Do(() => Item("tsmiCmCopy").PerformClick());
             Assert.Equal("第二章 方法", Get(() => Clipboard.GetText()));
@@ -28,6 +32,9 @@ namespace ResCatcher.Tests
             Assert.Equal("第二章 方法", Server("course-cp", "second").author);
 
             Do(() => Clipboard.SetText("middle"));
+            Click(0, "author", button: 2);
+            Assert.Equal("middle", Server("course-cp", "第二章 方法").author);
+            Do(() => Clipboard.Clear());
             Click(0, "author", button: 2);
             Assert.Equal("middle", Server("course-cp", "第二章 方法").author);
 
@@ -119,6 +126,10 @@ namespace ResCatcher.Tests
             });
             Assert.NotNull(Server("course-ep", "第1讲 下"));
             Assert.NotNull(Server("course-ep", "第2讲 下"));
+
+            Click(0, "rno");
+            Assert.True(Start(() => Item("tsmiEditPart").PerformClick()).Wait(2000));
+            Assert.Equal("course-ep", Server("course-ep", "第1讲 下").rno);
         }
 
         [Fact]
@@ -138,7 +149,7 @@ namespace ResCatcher.Tests
                 System.Console.SetOut(saved);
             }
             Assert.Equal("THUNDER TASK http://example.test/v.mp4 v.mp4", output.ToString().Trim());
-            Assert.Equal("YES", Cell(0, "xunlei"));
+            Assert.Equal("YES|", Cell(0, "xunlei") + "|" + Cell(1, "xunlei"));
         }
 
         [Fact]

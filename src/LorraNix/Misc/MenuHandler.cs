@@ -339,13 +339,13 @@ namespace lorranix.Menu
                         var webed_type = Util.FileType.GuessFileTypeFromWeb(source, Runtime.Cookie, Runtime.UserAgent);
                         if (webed_type.IsNotEmpty())
                         {
-                            changeResourceField(res, "filetype", webed_type);
+                            listView.Invoke((Action)(() => changeResourceField(res, "filetype", webed_type)));
                             string filename = res.GetValue("filename", true)?.ToString();
                             if (filename.IsEmpty())
                                 filename = GenName(Runtime.sn, ++i, webed_type);
                             else
                                 filename = Misc.FileName.ChangeFileExtName(filename, webed_type);
-                            changeResourceField(res, "filename", filename);
+                            listView.Invoke((Action)(() => changeResourceField(res, "filename", filename)));
                         }
                         else
                         {
@@ -400,8 +400,8 @@ namespace lorranix.Menu
                 System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"\d+$");
                 if (int.TryParse(regex.Match(cv).Value, out intNo) == false) intNo = 1;
                 frontPart = "";
-                if (cv.Contains(intNo.ToString()))
-                    frontPart = cv.Substring(0, cv.IndexOf(intNo.ToString()));
+                if (cv.EndsWith(intNo.ToString()))
+                    frontPart = cv.Substring(0, cv.LastIndexOf(intNo.ToString()));
             }
 
             if (frontPart == "-") frontPart = "";

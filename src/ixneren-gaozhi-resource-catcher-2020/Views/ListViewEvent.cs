@@ -54,6 +54,9 @@ namespace lorranix.Views
             if (e != null && e.Button != MouseButtons.Middle)
                 return;
 
+            if (Runtime.currentLvi == null || Runtime.currentColumnIndex < 0)
+                return;
+
             string fieldSrid = Runtime.workListView.Columns[Runtime.currentColumnIndex].Text.ToLower();
 
             //是不是固定不能修改的字段
@@ -65,10 +68,12 @@ namespace lorranix.Views
 
             string clipText = null;
             IDataObject iData = Clipboard.GetDataObject();
-            if (iData.GetDataPresent(DataFormats.StringFormat))
+            if (iData != null && iData.GetDataPresent(DataFormats.StringFormat))
             {
                 clipText = iData.GetData(DataFormats.UnicodeText).ToString();
             }
+            if (clipText == null)
+                return;
 
             Resource resource = Runtime.currentLvi.Tag as Resource;
 
@@ -395,6 +400,7 @@ namespace lorranix.Views
                     }
 
                 }
+                frm.Dispose();
 
             }
             catch (Exception exception)
@@ -412,6 +418,11 @@ namespace lorranix.Views
                 Util.Console.WriteLine("批量修改的某个字段内容(局部)");
                 float fontSize = Runtime.workListView.Font.Size;
                 string fieldName = Runtime.workListView.Columns[Runtime.currentColumnIndex].Text;
+                if (Util.Config.getValue("table.resource.field.fixed").Contains(fieldName.ToLower()))
+                {
+                    Util.Console.WriteLine("不允许修改的字段 " + fieldName);
+                    return;
+                }
                 Util.Console.WriteLine("FIELD " + fieldName);
                 frmEditPart frm = new frmEditPart(fieldName, Runtime.workListView, fontSize);
 
@@ -432,7 +443,7 @@ namespace lorranix.Views
                         Refresh(lvi);
                     }
                 }
-                frm.Close();
+                frm.Dispose();
             }
             catch (Exception exception)
             {

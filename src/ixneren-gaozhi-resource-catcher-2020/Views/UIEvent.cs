@@ -80,6 +80,8 @@ namespace lorranix.Views
                     foreach (ListViewItem lvi in Runtime.workListView.SelectedItems)
                     {
                         Model.Ixneren.Resource resource = lvi.Tag as Model.Ixneren.Resource;
+                        if (resource.GetValue("source", true).ToString().IsEmpty() || resource.GetValue("filename", true).ToString().IsEmpty())
+                            continue;
                         resource.SetValue("xunlei", "YES");
                         ListViewEvent.Refresh(lvi);
                     }

@@ -71,7 +71,7 @@ namespace lorranix.Model.Ixneren
             {
                 if (e.Name.ToLower() == fieldName.ToLower())
                 {
-                    if (e.PropertyType.Name != value.GetType().Name)
+                    if (e.PropertyType.Name != value?.GetType().Name)
                     {
 
                         try

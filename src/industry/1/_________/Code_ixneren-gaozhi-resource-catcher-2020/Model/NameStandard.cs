@@ -53,7 +53,7 @@ namespace lorranix.Model
 
             if (sum == 2 || sum == 3)
             {
-                var doctypePlaceList = namesList.Where(x => doctypeList.Contains(x.doctype)); 
+                var doctypePlaceList = namesList.Where(x => doctypeList.Contains(x.doctype.ToUpper())); 
                 var titlePlaceList = namesList.Where(x => !(string.IsNullOrEmpty(x.title) && string.IsNullOrEmpty(x.sectitle)) || !string.IsNullOrEmpty(x.paratitle));
                 if (doctypePlaceList!=null && doctypePlaceList.Count() == sum)
                 {
@@ -87,6 +87,7 @@ namespace lorranix.Model
                                         otherName2009_12 = string.Format("{0}.{1}.srt", filename, x);
                                     };
                                     var result = ofrm.ShowDialog();
+                                    ofrm.Dispose();
                                     if (DialogResult.OK == result)
                                     {
                                         if (!string.IsNullOrEmpty(otherName2009_12))
@@ -151,7 +152,7 @@ namespace lorranix.Model
                     int vSum = 0;
                     int tSum = 0;
                     x.ForEach(y => {
-                        var ext = Path.GetExtension(y.filename);
+                        var ext = Path.GetExtension(y.filename.ToLower());
                         if (videoList.Contains(ext))
                         {
                             vSum++;
@@ -163,7 +164,7 @@ namespace lorranix.Model
                         v1t1List.Add(x);
                     else if (vSum == 1 && tSum > 1)
                         v1tMList.Add(x);
-                    else if (vSum > 1 && tSum > 1)
+                    else if (vSum > 1 && tSum > 0)
                         vmtMList.Add(x);
                     else if (vSum > 0 && tSum == 0)
                         vmList.Add(x);
@@ -189,7 +190,7 @@ namespace lorranix.Model
                     x.ForEach(y =>
                     {
                         if (srtSum > 1) return;
-                        var ext = Path.GetExtension(y.filename);
+                        var ext = Path.GetExtension(y.filename.ToLower());
                         if (ext == srtStr)
                         {
                             srtSum++;
@@ -198,10 +199,10 @@ namespace lorranix.Model
                     if (srtSum == 1)//只能筛选出1视频1文本，有点不适合了
                     {
                         var newList = new List<ThreeName>();
-                        var videoM = x.Where(z => videoList.Contains(Path.GetExtension(z.filename))).FirstOrDefault();
+                        var videoM = x.Where(z => videoList.Contains(Path.GetExtension(z.filename.ToLower()))).FirstOrDefault();
                         if (videoM != null)
                             newList.Add(videoM);
-                        var srtM = x.Where(z => Path.GetExtension(z.filename) == srtStr).FirstOrDefault();
+                        var srtM = x.Where(z => Path.GetExtension(z.filename.ToLower()) == srtStr).FirstOrDefault();
                         if (srtM != null)
                             newList.Add(srtM);
                         if (newList.Count == 2)
@@ -219,8 +220,8 @@ namespace lorranix.Model
                 if (DialogResult.OK == frm.ShowDialog()) {
                     dowithList.ForEach(x => {
 
-                        var video = x.Where(y => videoList.Contains(Path.GetExtension(y.filename))).FirstOrDefault();
-                        var srt = x.Where(y => !videoList.Contains(Path.GetExtension(y.filename))).FirstOrDefault();
+                        var video = x.Where(y => videoList.Contains(Path.GetExtension(y.filename.ToLower()))).FirstOrDefault();
+                        var srt = x.Where(y => !videoList.Contains(Path.GetExtension(y.filename.ToLower()))).FirstOrDefault();
                         if (video!=null && srt!=null)
                         {
                             srt.filename = video.filename + engSurfixStr;
@@ -229,6 +230,7 @@ namespace lorranix.Model
                         }
                     });
                 }
+                frm.Dispose();
             }
 
             return list;

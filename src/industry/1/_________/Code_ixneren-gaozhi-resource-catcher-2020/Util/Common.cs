@@ -35,7 +35,8 @@ namespace lorranix.Util
                 var aList = aRegex.Matches(html);
                 if (aList.Count == 1)
                 {
-                    var comment = removeTag.Replace(html.Substring(html.ToLower().IndexOf("<html>")),"").Trim().Replace("&amp;","&");
+                    var htmlStart = html.ToLower().IndexOf("<html");
+                    var comment = removeTag.Replace(htmlStart < 0 ? aList[0].Groups["Comment"].Value : html.Substring(htmlStart),"").Trim().Replace("&amp;","&");
                     var tuple = new Tuple<string, string, string>(comment, aList[0].Groups["Link"].Value.Replace("&amp;", "&"), sourceURL);
                     ret.Add(tuple);
                 }
@@ -78,7 +79,7 @@ namespace lorranix.Util
                         ret.Add(new Tuple<string, string, string>(name, title, site));
                     }
                 }
-                insideFileList.ForEach(f => ret.Add(new Tuple<string, string, string>(new FileInfo(f).Name, f, "http://localhost/")));
+                insideFileList.ForEach(f => ret.Add(new Tuple<string, string, string>(new FileInfo(f).Name, f, "file://localhost")));
             }
             catch
             {

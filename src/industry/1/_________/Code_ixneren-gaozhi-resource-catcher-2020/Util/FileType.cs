@@ -17,7 +17,8 @@ namespace lorranix.Util
             {
                 return "";
             }
-            var furl = url.Replace("\\", "/").Substring(Math.Max(url.LastIndexOf("/"), url.LastIndexOf("\\")) + 1);
+            var furl = url.Replace("\\", "/");
+            furl = furl.Substring(furl.LastIndexOf("/") + 1);
             if (furl.IsNotEmpty())
             {
                 if (furl.Contains("."))

@@ -73,7 +73,7 @@ namespace lorranix
 
             this.tsslModeDebug = new System.Windows.Forms.ToolStripMenuItem();
 
-            this.连ruvToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.连接ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 
             this.tsmiCookieAgent = new System.Windows.Forms.ToolStripMenuItem();
 
@@ -254,7 +254,7 @@ namespace lorranix
 
             this.数据ToolStripMenuItem,
 
-            this.连ruvToolStripMenuItem,
+            this.连接ToolStripMenuItem,
 
             this.界面ToolStripMenuItem});
 
@@ -434,7 +434,7 @@ namespace lorranix
 
             this.tsmiSearch.Text = "搜索";
 
-            this.tsmiSearch.Click += new System.EventHandler(this.tmsiSearch_Click);
+            this.tsmiSearch.Click += new System.EventHandler(this.tsmiSearch_Click);
 
             // 
 
@@ -480,22 +480,22 @@ namespace lorranix
 
             // 
 
-            // 连ruvToolStripMenuItem
+            // 连接ToolStripMenuItem
 
             // 
 
-            this.连ruvToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.连接ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
 
             this.tsmiCookieAgent,
 
             this.tsmiDataConnection});
 
-            this.连ruvToolStripMenuItem.Name = "连ruvToolStripMenuItem";
+            this.连接ToolStripMenuItem.Name = "连接ToolStripMenuItem";
 
-            this.连ruvToolStripMenuItem.Size = new System.Drawing.Size(74, 35);
+            this.连接ToolStripMenuItem.Size = new System.Drawing.Size(74, 35);
 
-            this.连ruvToolStripMenuItem.Text = "连接";
-            this.连ruvToolStripMenuItem.Visible = false;
+            this.连接ToolStripMenuItem.Text = "连接";
+            this.连接ToolStripMenuItem.Visible = false;
             // 
 
             // tsmiCookieAgent
@@ -1080,7 +1080,7 @@ namespace lorranix
 
         private System.Windows.Forms.ToolStripMenuItem tsslModeDebug;
 
-        private System.Windows.Forms.ToolStripMenuItem 连ruvToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 连接ToolStripMenuItem;
 
         private System.Windows.Forms.ToolStripMenuItem tsmiCookieAgent;
 

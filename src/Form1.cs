@@ -226,7 +226,7 @@ namespace lorranix
         {
         }
 
-        private void tmsiSearch_Click(object sender, EventArgs e)
+        private void tsmiSearch_Click(object sender, EventArgs e)
         {
             int i = Runtime.currentColumnIndex;
             if (i >= 0 && this.listView1.Columns.Count > i)

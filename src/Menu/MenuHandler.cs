@@ -328,23 +328,23 @@ namespace lorranix.Menu
             {
                 Thread t = new Thread(new ParameterizedThreadStart((inParam) =>
                 {
-                    Queue<Model.Ixneren.Resource> guessUi = inParam as Queue<Model.Ixneren.Resource>;
+                    Queue<Model.Ixneren.Resource> guessQueue = inParam as Queue<Model.Ixneren.Resource>;
 
-                    while (guessUi.Count > 0)
+                    while (guessQueue.Count > 0)
                     {
-                        Model.Ixneren.Resource res = guessUi.Dequeue();
+                        Model.Ixneren.Resource res = guessQueue.Dequeue();
 
                         var source = res.GetValue("source", true)?.ToString();
 
-                        var webed_type = Util.FileType.GuessFileTypeFromWeb(source, Runtime.Cookie, Runtime.UserAgent);
-                        if (webed_type.IsNotEmpty())
+                        var webType = Util.FileType.GuessFileTypeFromWeb(source, Runtime.Cookie, Runtime.UserAgent);
+                        if (webType.IsNotEmpty())
                         {
-                            listView.Invoke((Action)(() => changeResourceField(res, "filetype", webed_type)));
+                            listView.Invoke((Action)(() => changeResourceField(res, "filetype", webType)));
                             string filename = res.GetValue("filename", true)?.ToString();
                             if (filename.IsEmpty())
-                                filename = GenName(Runtime.sn, ++i, webed_type);
+                                filename = GenName(Runtime.sn, ++i, webType);
                             else
-                                filename = Misc.FileName.ChangeFileExtName(filename, webed_type);
+                                filename = Misc.FileName.ChangeFileExtName(filename, webType);
                             listView.Invoke((Action)(() => changeResourceField(res, "filename", filename)));
                         }
                         else
@@ -637,7 +637,7 @@ namespace lorranix.Menu
             System.Diagnostics.Process.Start(path);
         }
 
-        // 使用mi技术重命名本地文件
+        // 重命名本地文件
         public void MiRenameLocalFile_Click(object sender, EventArgs e)
         {
             if (Runtime.WorkPath.IsEmpty())

@@ -80,24 +80,24 @@ namespace lorranix.Model
                                 }
                                 if (sum == 3)
                                 {
-                                    string otherName2009_12 = null;
+                                    string otherName2 = null;
                                     FrmOtherName ofrm = new Views.FrmOtherName();
                                     ofrm.OtherNameCallback = x =>
                                     {
-                                        otherName2009_12 = string.Format("{0}.{1}.srt", filename, x);
+                                        otherName2 = string.Format("{0}.{1}.srt", filename, x);
                                     };
                                     var result = ofrm.ShowDialog();
                                     ofrm.Dispose();
                                     if (DialogResult.OK == result)
                                     {
-                                        if (!string.IsNullOrEmpty(otherName2009_12))
+                                        if (!string.IsNullOrEmpty(otherName2))
                                         {
                                             if (tsOtherList.Count == 2)
                                             {
                                                 var tsOther2 = tsOtherList[1];
                                                 if (tsOther2 != null)
                                                 {
-                                                    tsOther2.filename = otherName2009_12;
+                                                    tsOther2.filename = otherName2;
                                                     list.Add(tsOther2);
                                                 }
                                                 else errorStr = "tsOther is null";
@@ -239,8 +239,8 @@ namespace lorranix.Model
         private void AddNodes(List<List<ThreeName>> list,string tnStr,TreeView tv)
         {
             TreeNode tn = new TreeNode(tnStr);
-            var _1t1Count = list.Count;
-            for (int i = 0; i < _1t1Count; i++)
+            var groupCount = list.Count;
+            for (int i = 0; i < groupCount; i++)
             {
                 TreeNode tn2 = new TreeNode(string.Format("第{0}组({1})", i + 1, list[i].Count));
                 list[i].ForEach(x =>

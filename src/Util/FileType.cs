@@ -26,7 +26,7 @@ namespace lorranix.Util
                     var purename = furl.Substring(0, furl.LastIndexOf("."));
                     var efilename = furl.Substring(furl.LastIndexOf(".") + 1);
 
-                    if (purename != "" && efilename != "" && (efilename.Length <= 4 || FileExternalName.Contains(efilename.ToLower())))
+                    if (purename != "" && efilename != "" && (efilename.Length <= 4 || FileExtNames.Contains(efilename.ToLower())))
                     {
                         return efilename.ToLower();
                     }
@@ -112,6 +112,6 @@ namespace lorranix.Util
             return "";
         }
 
-        private static List<string> FileExternalName = new List<string>() { "pdf", "rtf", "doc", "ppt", "xls", "docx", "pptx", "xlsx", "zip", "rar", "iso", "tgz", "gz", "bz2", "tar", "jpg", "bmp", "png", "gif", "tif", "tiff", "jpeg", "mp3", "wav", "mp4", "avi", "mkv", "flv", "txt", "c", "cpp", "cs", "java" ,"srt"};
+        private static List<string> FileExtNames = new List<string>() { "pdf", "rtf", "doc", "ppt", "xls", "docx", "pptx", "xlsx", "zip", "rar", "iso", "tgz", "gz", "bz2", "tar", "jpg", "bmp", "png", "gif", "tif", "tiff", "jpeg", "mp3", "wav", "mp4", "avi", "mkv", "flv", "txt", "c", "cpp", "cs", "java" ,"srt"};
     }
 }

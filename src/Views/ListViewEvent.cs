@@ -57,10 +57,10 @@ namespace lorranix.Views
             if (Runtime.currentLvi == null || Runtime.currentColumnIndex < 0)
                 return;
 
-            string fieldSrid = Runtime.workListView.Columns[Runtime.currentColumnIndex].Text.ToLower();
+            string fieldName = Runtime.workListView.Columns[Runtime.currentColumnIndex].Text.ToLower();
 
             //是不是固定不能修改的字段
-            if (Util.Config.getValue("table.resource.field.fixed").Contains(fieldSrid))
+            if (Util.Config.getValue("table.resource.field.fixed").Contains(fieldName))
             {
                 return;
             }
@@ -77,7 +77,7 @@ namespace lorranix.Views
 
             Resource resource = Runtime.currentLvi.Tag as Resource;
 
-            changeResourceField(resource, fieldSrid, clipText);
+            changeResourceField(resource, fieldName, clipText);
             Refresh(Runtime.currentLvi);
         }
 
@@ -90,7 +90,7 @@ namespace lorranix.Views
                 if (Runtime.workListView.SelectedItems.Count > 0)
                     lvi = Runtime.workListView.SelectedItems[0];
 
-            int xxx = 0;
+            int columnIndex = 0;
 
             ListViewItem.ListViewSubItem item = null;
             if (lvi != null)
@@ -107,12 +107,12 @@ namespace lorranix.Views
                     if (pt.X < rect.left)
                     {
                         item = lvi.SubItems[0];
-                        xxx = 0;
+                        columnIndex = 0;
                         break;
                     }
                     if ((pt.X >= rect.left) & (pt.X <= rect.right))
                     {
-                        xxx = i;
+                        columnIndex = i;
                         break;
                     }
                     item = null;
@@ -120,10 +120,10 @@ namespace lorranix.Views
             }
             if (item == null || lvi == null)
             {
-                xxx = -1;
+                columnIndex = -1;
             }
 
-            return xxx;
+            return columnIndex;
         }
 
         public static void CatchClick(MouseEventArgs e)
@@ -499,9 +499,9 @@ namespace lorranix.Views
             if (Runtime.currentLvi == null || Runtime.currentColumnIndex < 0)
                 return;
 
-            string where = Runtime.currentLvi.SubItems[Runtime.currentColumnIndex].Text;
+            string text = Runtime.currentLvi.SubItems[Runtime.currentColumnIndex].Text;
 
-            Clipboard.SetData(DataFormats.Text, where);
+            Clipboard.SetData(DataFormats.Text, text);
         }
 
         //全选

@@ -130,15 +130,15 @@ namespace lorranix.Model.Ixneren
                         }
                         e.SetValue(this, v, null); }
                         catch (Exception ex) {
-                            string stori = value == null ? null : value.ToString();
-                            if (stori == null)
+                            string valueText = value == null ? null : value.ToString();
+                            if (valueText == null)
                             {
-                                stori = "[NULL]";
+                                valueText = "[NULL]";
                             }
-                            else if(stori.Length > 50) {
-                                stori = string.Format("{0}...等{1}个等字符",stori.Substring(0,50),stori.Length);
+                            else if(valueText.Length > 50) {
+                                valueText = string.Format("{0}...等{1}个等字符",valueText.Substring(0,50),valueText.Length);
                             }
-                            System.Windows.Forms.MessageBox.Show(ex.Message + ", 字段:" + e.Name + ", 值: "+stori);
+                            System.Windows.Forms.MessageBox.Show(ex.Message + ", 字段:" + e.Name + ", 值: "+valueText);
                         }
 
                 }

@@ -171,7 +171,6 @@ namespace lorranix.Menu
 
             for (var i = 0; i < sri.Count; i++)
             {
-                ListViewItem cur = sri[i];
                 Model.Ixneren.Resource cRow = sri[i].Tag as Model.Ixneren.Resource;
 
                 switch (s.Tag.ToString())
@@ -221,7 +220,6 @@ namespace lorranix.Menu
 
             for (var i = 0; i < sri.Count; i++)
             {
-                ListViewItem cur = sri[i];
                 Model.Ixneren.Resource cRow = sri[i].Tag as Model.Ixneren.Resource;
 
                 string rightDocType = s.Tag.ToString();
@@ -408,7 +406,6 @@ namespace lorranix.Menu
 
             for (var i = 0; i < sri.Count; i++)
             {
-                ListViewItem cur = sri[i];
                 Model.Ixneren.Resource cRow = sri[i].Tag as Model.Ixneren.Resource;
                 changeResourceField(cRow, fieldName, string.Format("{0}{1}", frontPart, intNo++));
             }

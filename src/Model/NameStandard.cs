@@ -135,9 +135,7 @@ namespace lorranix.Model
                     List<ThreeName> inlist = new List<ThreeName>();
                     foreach (var c in g)
                     {
-                        var nc = c as ThreeName;
-                        if (nc != null)
-                            inlist.Add(nc);
+                        inlist.Add(c);
                     }
                     bigList.Add(inlist);
                 }

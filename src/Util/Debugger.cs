@@ -18,8 +18,7 @@ namespace lorranix.Util
         static Debugger()
         {
             appRunPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            char c = Path.DirectorySeparatorChar;
-            sp = c.ToString();
+            sp = Path.DirectorySeparatorChar.ToString();
 
             FlagFileLocation = $"{appRunPath}{sp}res-catcher-2020{sp}debug{sp}flag.txt";
         }
@@ -31,10 +30,9 @@ namespace lorranix.Util
             try
             {
                 System.Console.WriteLine("读取调试状态标识");
-                string flagFileLocation = FlagFileLocation + "";
-                if (System.IO.File.Exists(flagFileLocation))
+                if (System.IO.File.Exists(FlagFileLocation))
                 {
-                    string text = System.IO.File.ReadAllText(flagFileLocation);
+                    string text = System.IO.File.ReadAllText(FlagFileLocation);
                     System.Console.WriteLine("status=" + text);
                     return text.ToLower().Trim() == "open";
                 }
@@ -55,14 +53,12 @@ namespace lorranix.Util
         public static void WriteStatus(string status)
         {
             System.Console.WriteLine("写入调试状态标识");
-            string flagFileLocation = FlagFileLocation + "";
             System.Console.WriteLine("status=" + status);
-            string text = status + "";
 
             try
             {
-                Guodao.IO.File.CreateFileDirectory(flagFileLocation);
-                System.IO.File.WriteAllText(flagFileLocation, text);
+                Guodao.IO.File.CreateFileDirectory(FlagFileLocation);
+                System.IO.File.WriteAllText(FlagFileLocation, status);
             }
             catch (Exception ex)
             {
